@@ -10,8 +10,6 @@ namespace Fenletia.Apps.File.Tests
     {
         private readonly string path = Path.GetTempFileName();
 
-        private readonly string missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-
         public void Dispose()
         {
             System.IO.File.Delete(path);
@@ -43,6 +41,8 @@ namespace Fenletia.Apps.File.Tests
         [Fact]
         public void ErrorPathsGiveEmptyTextMessageOrFalse()
         {
+            var missing = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+
             Assert.Equal("", FileHelper.ReadFile(null, Encoding.UTF8));
             Assert.Equal("", FileHelper.ReadFile("", Encoding.UTF8));
             Assert.Equal("", FileHelper.ReadFile(missing, Encoding.UTF8));
