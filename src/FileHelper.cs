@@ -41,7 +41,7 @@ namespace Fenletia.Apps.File
             {
                 // Discards any partial content so only the message is returned.
                 sb.Clear();
-                sb.Append(ex.Message.ToString());
+                sb.Append(ex.Message);
             }
 
             return sb.ToString();
